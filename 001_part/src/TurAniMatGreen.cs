@@ -1,0 +1,170 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class TurAniMatGreen : MonoBehaviour
+{
+    public float m_TurmoveSpeed;
+    public GameObject billboard;
+
+    public bool isRunning;
+
+    public bool isLeftRight;
+	
+	public float waitSec;
+	
+	private int tex_index;
+	
+	private float runStartTime;
+
+    private Transform myTransform;
+
+    private float m_PosX;
+
+    public Texture[] texture;
+
+    public Texture stillTex;
+
+    private float stopTime;	
+	
+	
+	public TurAniMatGreen()
+	{
+        m_TurmoveSpeed = 1f;
+        stopTime = 2f;
+	}
+
+	
+	public void  Start (){
+        tex_index = 0;
+		
+		isRunning = true;
+
+        myTransform = transform;
+
+        isLeftRight = false;
+
+        // The side is taken from the start position once; x exactly 0 takes neither branch in
+        // Update, so the character never moves.
+        m_PosX = myTransform.position.x;
+
+        // Mirrors sprites that start on the left so they face their walking direction.
+        if (m_PosX < 0)
+        {
+            float x_scale = myTransform.localScale.x * -1;
+            Vector3 vec3_scale = myTransform.localScale;
+            vec3_scale.x = x_scale;
+            myTransform.localScale = vec3_scale;
+        }
+	}
+
+    public void Update()
+    {
+
+        if (m_PosX > 0)
+        {
+            transform.Translate(Vector3.left * Time.deltaTime * m_TurmoveSpeed);
+
+
+            // isLeftRight makes the centre stop fire only once, so after the pause the character
+            // can walk past 0.
+            if (!isLeftRight)
+            {
+                if (transform.position.x <= 0)
+                {
+                    isRunning = false;
+                    m_TurmoveSpeed = 0;
+                    isLeftRight = true;
+
+
+                    // Snaps x to exactly 0 because a frame's step can overshoot the centre.
+                    int fix_posz = 0;
+                    Vector3 set_x_poisition = transform.position;
+                    set_x_poisition.x = fix_posz;
+                    transform.position = set_x_poisition;
+                }
+            }
+
+            if (transform.position.x < -40)
+            {
+                transform.SendMessage("ComboZero");
+                UnityEngine.Object.Destroy(this.gameObject);
+            }
+        }
+        else if (m_PosX < 0)
+        {
+            transform.Translate(Vector3.right * Time.deltaTime * m_TurmoveSpeed);
+
+
+            if (!isLeftRight)
+            {
+                if (transform.position.x >= 0)
+                {
+                    isRunning = false;
+                    m_TurmoveSpeed = 0;
+                    isLeftRight = true;
+
+                    int fix_posz = 0;
+                    Vector3 set_x_poisition = transform.position;
+                    set_x_poisition.x = fix_posz;
+                    transform.position = set_x_poisition;
+                }
+            }
+
+            if (transform.position.x > 40)
+            {
+                transform.SendMessage("ComboZero");
+                UnityEngine.Object.Destroy(this.gameObject);
+            }
+		}
+
+        // Counts down the 2-second pause and shows the still image; after it the speed is 3, three
+        // times the entry speed of 1.
+        if (!isRunning)
+        {
+            m_TurmoveSpeed = 0;
+
+            stopTime -= Time.deltaTime;
+            if (stopTime < 0)
+            {
+                m_TurmoveSpeed = 3f;
+                isRunning = true;
+            }
+            _SetImageToStill();
+
+        }
+
+        // Runs the walk animation only while moving, so the still image stays during the pause.
+        if (m_TurmoveSpeed > 0 && isRunning == true)
+            _UpdateToRun();
+    }
+	
+	public void  _UpdateToRun (){
+		float myTime = Time.time;
+		
+        // Resets the animation clock whenever the run restarts, so the cycle starts at the first
+        // frame.
+        if (isRunning == false)
+        {
+            isRunning = true;
+            tex_index = 0;
+            runStartTime = myTime;
+        }
+		float tmpTime = myTime - runStartTime;
+		// Frame number is elapsed time divided by waitSec; with waitSec 0.25 and 4 textures, 1.1
+		// seconds gives frame 4, shown as texture 0.
+		int    animIndex = (int)(tmpTime / waitSec);
+
+        int id = animIndex % texture.Length;
+        billboard.renderer.material.mainTexture = texture[id];
+	
+	}
+	
+	public void  _SetImageToStill (){
+        billboard.renderer.material.mainTexture = stillTex;
+    }
+	
+	void  Main (){
+	}
+	
+}

@@ -1,0 +1,45 @@
+using UnityEngine;
+
+
+public class CoinClick : MonoBehaviour {
+	public float rotateSpeed;
+	public float downSpeed;
+	float destroyTime;
+	float tempTime;
+	// Use this for initialization
+	void Start ()
+	{
+		
+		downSpeed = Random.Range (-12, -20.1f);
+		tempTime = 0.0f;
+		destroyTime = 6.0f;
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+		Vector3 downJemPos = transform.position;
+		transform.Rotate(Vector3.back * Time.deltaTime * rotateSpeed);
+		downJemPos= transform.position;
+		downJemPos.x += downSpeed *Time.deltaTime;
+		tempTime += Time.deltaTime;
+		if(downJemPos.y < -20)
+		{
+			GameMa.comboNumber = 0;
+			Destroy(gameObject);
+		}
+		transform.position = downJemPos;
+		
+		if(destroyTime <= tempTime)
+		{
+			GameMa.comboNumber = 0;
+			Destroy(gameObject);
+		}
+			
+			
+	}
+	public void SoundOn()
+	{
+		audio.Play();	
+	}
+}

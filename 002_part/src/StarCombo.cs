@@ -1,0 +1,60 @@
+using UnityEngine;
+
+/// <summary>
+/// Popup for a star combo: shows the current combo count, drifts upward and fades out, then
+/// destroys itself.
+/// </summary>
+public class StarCombo : MonoBehaviour {
+    public SpriteText combo;
+    public bool isCombo;
+    public float speed;
+    public float alpha;
+    SoundSystem ss;
+
+	// Use this for initialization
+	void Start () {
+        ss = (SoundSystem)FindObjectOfType(typeof(SoundSystem));
+        
+        isCombo = true;
+        combo.Text = "+ " + GameMa.comboNumber.ToString();
+        speed = 20f;
+        alpha = 2f;
+        // Follows the SoundSystem's mute state, so a SoundSystem must exist in the scene or Start
+        // throws.
+        if (ss.audio.mute == false)
+        {
+            audio.Play();
+        }
+	}
+	
+	// Update is called once per frame
+	void Update () {
+        Vector3 pos = transform.position;
+        Color col = combo.Color;
+
+        if (isCombo == true)
+        {
+            pos.y += speed * Time.deltaTime;
+            transform.position = pos;
+
+            // With alpha 2 the text fully fades in about half a second.
+            col.a -= Time.deltaTime * alpha;
+            combo.Color = col;
+        }
+        else
+        {
+            transform.position = new Vector3(0f, 0f, -27f);
+            col.a = 1f;
+            combo.Color = col;
+        }
+
+        // Destroy is requested every frame once faded; the object still lingers up to 1.5 s after
+        // the first request.
+        if (col.a <= 0)
+        {
+            
+            Destroy(gameObject, 1.5f);
+        }
+
+	}
+}

@@ -1,0 +1,55 @@
+using UnityEngine;
+
+/// <summary>
+/// UFO combo popup; same float-and-fade as the other combos, showing GameMa.comboUfo.
+/// </summary>
+public class UfoCombo : MonoBehaviour {
+    public SpriteText combo;
+    public bool isCombo;
+    public float speed;
+    public float alpha;
+    SoundSystem ss;
+
+    // Use this for initialization
+    void Start()
+    {
+        ss = (SoundSystem)FindObjectOfType(typeof(SoundSystem));
+        isCombo = true;
+        combo.Text = "+ " + GameMa.comboUfo.ToString();
+        speed = 20f;
+        alpha = 2f;
+        if (ss.audio.mute == false) {
+            audio.Play();
+        }
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        Vector3 pos = transform.position;
+        Color col = combo.Color;
+
+        if (isCombo == true)
+        {
+            pos.y += speed * Time.deltaTime;
+            transform.position = pos;
+
+            // Alpha 2 fades the text out in about half a second.
+            col.a -= Time.deltaTime * alpha;
+            combo.Color = col;
+        }
+        else
+        {
+            transform.position = new Vector3(0f, 0f, -27f);
+            col.a = 1f;
+            combo.Color = col;
+        }
+
+        // Repeated Destroy calls after fading end the object 1.5 s after the first.
+        if (col.a <= 0) {
+
+            Destroy(gameObject, 1.5f);
+        }
+
+    }
+}

@@ -1,0 +1,132 @@
+using UnityEngine;
+
+public class UfoCreating : MonoBehaviour {
+    public GameObject m_UfoGameObject;
+    public static float m_ufoSettingTime;
+
+    GameMa gm;
+    int currentScene;
+    public static int m_currentScene;
+
+    public static float m_ufoCreatingTime = 0f;
+
+    public static bool m_isGameOverUfo;
+
+    void Start() {
+        gm = (GameMa)FindObjectOfType(typeof(GameMa));
+
+        m_isGameOverUfo = false;
+
+        currentScene = gm.CurrentScene;
+        m_currentScene = currentScene;
+
+        // A static timer of zero means no scene has set it yet, so the first spawn waits 8.5
+        // seconds and the interval is picked once. A value left from an earlier scene skips this
+        // whole block.
+        if (m_ufoCreatingTime == 0f) {
+            m_ufoCreatingTime = 8.5f;
+            // Scenes below 50 or above 99 leave the interval unchanged, which is zero unless it
+            // was set before.
+            if (currentScene >= 50 && currentScene < 60) {
+                m_ufoSettingTime = 6f;
+            } else if (currentScene >= 60 && currentScene < 70) {
+                m_ufoSettingTime = 5.5f;
+            } else if (currentScene >= 70 && currentScene < 80) {
+                m_ufoSettingTime = 5f;
+            } else if (currentScene >= 80 && currentScene < 90) {
+                m_ufoSettingTime = 4f;
+            } else if (currentScene >= 90 && currentScene <= 99) {
+                m_ufoSettingTime = 8f;
+            }
+        }
+    }
+
+    void Update() {
+        if (m_isGameOverUfo) {
+            return;
+        }
+
+        m_ufoCreatingTime -= Time.deltaTime;
+
+        // Clamping to zero lets the exact-zero test below fire on the frame the timer runs out.
+        if (m_ufoCreatingTime < 0f) {
+            m_ufoCreatingTime = 0f;
+        }
+
+        if (m_ufoCreatingTime == 0f) {
+            Ufo();
+            // The interval restarts only after a spawn, so a frame's overshoot is dropped.
+            // Example: with 5 seconds, each wave comes at least 5 seconds after the last.
+            m_ufoCreatingTime = m_ufoSettingTime;
+        }
+    }
+
+    public void Ufo() {
+        // Below scene 71 there is always one object, with each side about half the time. Scenes 71
+        // to 80 split 0-79 evenly into four cases, one or two objects. From 81, 0-119 gives six
+        // cases, one to three objects.
+        if (currentScene < 71) {
+            int pulsma = Random.Range(0, 100);
+
+            if (pulsma > 50) {
+                UfoFristCreating(-1);
+            } else {
+                UfoFristCreating(1);
+            }
+        } else if (currentScene >= 71 && currentScene <= 80) {
+            int pulsma = Random.Range(0, 80);
+
+            if (pulsma < 20) {
+                UfoFristCreating(-1);
+            } else if (pulsma < 40) {
+                UfoFristCreating(1);
+            } else if (pulsma < 60) {
+                UfoFristCreating(-1);
+                UfoSecondCreating(-1);
+            } else if (pulsma < 80) {
+                UfoFristCreating(1);
+                UfoSecondCreating(1);
+            }
+        } else if (currentScene >= 81) {
+            int pulsma = Random.Range(0, 120);
+
+            if (pulsma < 20) {
+                UfoFristCreating(-1);
+            } else if (pulsma < 40) {
+                UfoFristCreating(1);
+            } else if (pulsma < 60) {
+                UfoFristCreating(-1);
+                UfoSecondCreating(-1);
+            } else if (pulsma < 80) {
+                UfoFristCreating(1);
+                UfoSecondCreating(1);
+            } else if (pulsma < 100) {
+                UfoFristCreating(-1);
+                UfoSecondCreating(-1);
+                UfoTherdCreating(-1);
+            } else if (pulsma < 120) {
+                UfoFristCreating(1);
+                UfoSecondCreating(1);
+                UfoTherdCreating(1);
+            }
+        }
+    }
+
+    void UfoFristCreating(int pulsma) {
+        // The sign picks the side, for example -1 gives x = -43. Further objects spawn at 58 and
+        // 73, farther out on the same side.
+        GameObject clone = (GameObject)Instantiate(m_UfoGameObject, new Vector3(43f * pulsma, 4.9f, -14f), m_UfoGameObject.transform.rotation);
+
+        clone.transform.parent = this.transform;
+    }
+
+    void UfoSecondCreating(int pulsma) {
+        GameObject clone = (GameObject)Instantiate(m_UfoGameObject, new Vector3(58f * pulsma, 4.9f, -14f), m_UfoGameObject.transform.rotation);
+        clone.transform.parent = this.transform;
+    }
+
+    void UfoTherdCreating(int pulsma) {
+        GameObject clone = (GameObject)Instantiate(m_UfoGameObject, new Vector3(73f * pulsma, 4.9f, -14f), m_UfoGameObject.transform.rotation);
+        clone.transform.parent = this.transform;
+    }
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class iTweenTest : MonoBehaviour {
+
+    SoundSystem ss;
+	// Use this for initialization
+	void Start () {
+        ss = (SoundSystem)FindObjectOfType(typeof(SoundSystem));
+	}
+
+    /// <summary>
+    /// No code here calls this method. Per the overview, an animation triggers it.
+    /// </summary>
+    void Movesound() {
+        ss.HitSound();
+    }
+}
