@@ -127,14 +127,15 @@ public class TimeGUI : MonoBehaviour {
     }
 
     /// <summary>
-    /// Sets the static game-over flags that stop UFO and turtle spawning before showing the
-    /// game-over and level UI.
+    /// Sets the static game-over flags that stop UFO and turtle spawning and turn the coin spawner
+    /// to its end-of-round coins before showing the game-over and level UI.
     /// </summary>
     void Over() {
         startgame = false;
         gm.Gametouch = false;
         UfoCreating.m_isGameOverUfo = true;
         TurtleRspawn.m_isGameOver = true;
+        CoinCreatingR.isGameover = true;
         Instantiate(gameOverSystem);
         Instantiate(GuiLevel);
     }
