@@ -26,6 +26,18 @@ public abstract class SceneTest
             Host.Step(Frame);
     }
 
+    protected static GameMa Game(int stage)
+    {
+        GameMa gm = new GameObject("GameMa").AddComponent<GameMa>();
+        gm.CurrentScene = stage;
+        return gm;
+    }
+
+    protected static GameObject Copy(GameObject prefab, Vector3 position)
+    {
+        return (GameObject)UnityEngine.Object.Instantiate(prefab, position, prefab.transform.rotation);
+    }
+
     protected static T Add<T>(string name, Vector3 position) where T : Component, new()
     {
         GameObject o = new GameObject(name);
