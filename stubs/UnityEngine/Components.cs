@@ -94,7 +94,7 @@ namespace UnityEngine
 
         public Ray ScreenPointToRay(Vector3 position)
         {
-            return new Ray(ScreenToWorldPoint(new Vector3(position.x, position.y, 0f)), new Vector3(0f, 0f, 1f));
+            return new Ray(ScreenToWorldPoint(new Vector3(position.x, position.y, 0f)));
         }
 
         // Whether the x-y box of the object, its position plus or minus half its scale, meets the view.

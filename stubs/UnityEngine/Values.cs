@@ -104,27 +104,22 @@ namespace UnityEngine
         public static Color black { get { return new Color(0f, 0f, 0f); } }
     }
 
+    // Nothing is drawn, so a rectangle keeps nothing.
     public struct Rect
     {
-        public float x, y, width, height;
-
         public Rect(float x, float y, float width, float height)
         {
-            this.x = x;
-            this.y = y;
-            this.width = width;
-            this.height = height;
         }
     }
 
+    // The camera looks along +z, so a ray is its origin.
     public struct Ray
     {
-        public Vector3 origin, direction;
+        public Vector3 origin;
 
-        public Ray(Vector3 origin, Vector3 direction)
+        internal Ray(Vector3 origin)
         {
             this.origin = origin;
-            this.direction = direction;
         }
     }
 
