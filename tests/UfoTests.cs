@@ -64,7 +64,7 @@ public class UfoTests : SceneTest
     }
 
     [Fact]
-    public void FirstWaveAt8point5sThenEachIntervalOfTheBandAndNoneWhileGameOver()
+    public void FirstWaveAt8point5sThenEachIntervalOfTheBandAndNoneWhileGameOverInEachScene()
     {
         Creating(65);
         Run(8.3f);
@@ -78,6 +78,18 @@ public class UfoTests : SceneTest
         UfoCreating.m_isGameOverUfo = true;
         Run(12f);
         Assert.Equal(2, Ufos().Length);
+
+        // A later scene, with the static timer left over, waits 8.5 s again and takes its own band.
+        Host.Reset();
+        Creating(85);
+        Run(8.3f);
+        Assert.Empty(Ufos());
+        Run(0.2f);
+        int first = Ufos().Length;
+        Run(3.8f);
+        Assert.Equal(first, Ufos().Length);
+        Run(0.3f);
+        Assert.True(Ufos().Length > first);
     }
 
     [Theory]

@@ -139,9 +139,9 @@ public class UfoMove : MonoBehaviour
         }
 
 
-        // Adds a sine offset to the current y each frame, so the bob accumulates and drifts
-        // instead of swinging about a fixed height.
-        float temp_yposition = transform.position.y + Mathf.Sin(Time.time * m_sinSpeed) * m_sinupdown;
+        // Adds a sine offset scaled by the frame's time to the current y, so at any frame rate the
+        // saucer swings about a fixed height by m_sinupdown / m_sinSpeed.
+        float temp_yposition = transform.position.y + Mathf.Sin(Time.time * m_sinSpeed) * m_sinupdown * Time.deltaTime;
         Vector3 set_y_position = transform.position;
         set_y_position.y = temp_yposition;
         transform.position = set_y_position;

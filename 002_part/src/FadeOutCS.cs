@@ -28,7 +28,9 @@ public class FadeOutCS : MonoBehaviour {
 	}
 	void OnGUI()
 	{		
-		alpha += fadeDir * fadeSpeed * Time.deltaTime;
+		// OnGUI runs for each layout and input event too; the fade steps once a frame, on the repaint.
+		if (Event.current.type == EventType.Repaint)
+			alpha += fadeDir * fadeSpeed * Time.deltaTime;
 		alpha = Mathf.Clamp01(alpha);
 		GUI.skin = null;
 		Color newa = new Color (GUI.color.r, GUI.color.g, GUI.color.b, alpha);

@@ -66,8 +66,9 @@ public class StoryModeSelect : MonoBehaviour {
             }
             else if (PlayerPrefs.GetInt("clearstage" + i.ToString()) == 1 && !PlayerPrefs.HasKey("stagedojang" + i.ToString()))
             {
-                GameObject sampleImage = (GameObject)Instantiate(m_imageGameObject[Random.Range(20, 25)], m_Dojang[i - 1].transform.position, 
-                                                                 m_imageGameObject[Random.Range(20, 25)].transform.rotation);
+                int stamp = Random.Range(20, 25);
+                GameObject sampleImage = (GameObject)Instantiate(m_imageGameObject[stamp], m_Dojang[i - 1].transform.position, 
+                                                                 m_imageGameObject[stamp].transform.rotation);
                 sampleImage.transform.localScale = new Vector3(0.8f, 0.8f, 1f);
                 sampleImage.transform.parent = Stage[i - 1].transform;
             }

@@ -20,24 +20,21 @@ public class UfoCreating : MonoBehaviour {
         currentScene = gm.CurrentScene;
         m_currentScene = currentScene;
 
-        // A static timer of zero means no scene has set it yet, so the first spawn waits 8.5
-        // seconds and the interval is picked once. A value left from an earlier scene skips this
-        // whole block.
-        if (m_ufoCreatingTime == 0f) {
-            m_ufoCreatingTime = 8.5f;
-            // Scenes below 50 or above 99 leave the interval unchanged, which is zero unless it
-            // was set before.
-            if (currentScene >= 50 && currentScene < 60) {
-                m_ufoSettingTime = 6f;
-            } else if (currentScene >= 60 && currentScene < 70) {
-                m_ufoSettingTime = 5.5f;
-            } else if (currentScene >= 70 && currentScene < 80) {
-                m_ufoSettingTime = 5f;
-            } else if (currentScene >= 80 && currentScene < 90) {
-                m_ufoSettingTime = 4f;
-            } else if (currentScene >= 90 && currentScene <= 99) {
-                m_ufoSettingTime = 8f;
-            }
+        // The timer is static, so each scene sets it again: the first spawn waits 8.5 seconds,
+        // then the interval of the scene's band.
+        m_ufoCreatingTime = 8.5f;
+        // Scenes below 50 or above 99 leave the interval unchanged, which is zero unless it
+        // was set before.
+        if (currentScene >= 50 && currentScene < 60) {
+            m_ufoSettingTime = 6f;
+        } else if (currentScene >= 60 && currentScene < 70) {
+            m_ufoSettingTime = 5.5f;
+        } else if (currentScene >= 70 && currentScene < 80) {
+            m_ufoSettingTime = 5f;
+        } else if (currentScene >= 80 && currentScene < 90) {
+            m_ufoSettingTime = 4f;
+        } else if (currentScene >= 90 && currentScene <= 99) {
+            m_ufoSettingTime = 8f;
         }
     }
 

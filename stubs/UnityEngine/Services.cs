@@ -1,6 +1,6 @@
-// Stand-in for the Unity engine (UnityEngine.dll): GUI, Screen, Input, PlayerPrefs, Application,
-// Debug and iPhoneUtils, with only the members that the game's scripts call. PlayerPrefs live in
-// memory, no level is loaded and no movie is played: both are logged.
+// Stand-in for the Unity engine (UnityEngine.dll): GUI, Event, Screen, Input, PlayerPrefs,
+// Application, Debug and iPhoneUtils, with only the members that the game's scripts call. PlayerPrefs
+// live in memory, no level is loaded and no movie is played: both are logged.
 using System;
 using System.Collections.Generic;
 
@@ -15,6 +15,18 @@ namespace UnityEngine
         public static void DrawTexture(Rect position, Texture image)
         {
         }
+    }
+
+    // The host runs OnGUI once a frame, as the repaint; it sends no layout or input events.
+    public class Event
+    {
+        public static Event current = new Event();
+        public EventType type = EventType.Repaint;
+    }
+
+    public enum EventType
+    {
+        Repaint
     }
 
     public static class Screen
