@@ -51,9 +51,8 @@ public class TurAniMatGreen : MonoBehaviour
         // Mirrors sprites that start on the left so they face their walking direction.
         if (m_PosX < 0)
         {
-            float x_scale = myTransform.localScale.x * -1;
             Vector3 vec3_scale = myTransform.localScale;
-            vec3_scale.x = x_scale;
+            vec3_scale.x = myTransform.localScale.x * -1;
             myTransform.localScale = vec3_scale;
         }
 	}
@@ -78,9 +77,8 @@ public class TurAniMatGreen : MonoBehaviour
 
 
                     // Snaps x to exactly 0 because a frame's step can overshoot the centre.
-                    int fix_posz = 0;
                     Vector3 set_x_poisition = transform.position;
-                    set_x_poisition.x = fix_posz;
+                    set_x_poisition.x = 0;
                     transform.position = set_x_poisition;
                 }
             }
@@ -104,9 +102,8 @@ public class TurAniMatGreen : MonoBehaviour
                     m_TurmoveSpeed = 0;
                     isLeftRight = true;
 
-                    int fix_posz = 0;
                     Vector3 set_x_poisition = transform.position;
-                    set_x_poisition.x = fix_posz;
+                    set_x_poisition.x = 0;
                     transform.position = set_x_poisition;
                 }
             }

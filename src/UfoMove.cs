@@ -99,9 +99,8 @@ public class UfoMove : MonoBehaviour
             // m_stop keeps the centre snap from firing again after the pause.
             if(transform.position.x <= 0 && m_stop == false)
             {
-                int fix_posz = 0;
                 Vector3 set_x_poisition = transform.position;
-                set_x_poisition.x = fix_posz;
+                set_x_poisition.x = 0;
                 transform.position = set_x_poisition;
 
                 m_zoreMove = true;
@@ -114,9 +113,8 @@ public class UfoMove : MonoBehaviour
 
             if(transform.position.x >= 0 && m_stop == false)
             {
-				int fix_posz = 0;
 				Vector3 set_x_poisition = transform.position;
-                set_x_poisition.x = fix_posz;
+                set_x_poisition.x = 0;
                 transform.position = set_x_poisition;
 
                 m_zoreMove = true;
@@ -152,9 +150,8 @@ public class UfoMove : MonoBehaviour
         if (transform.position.x > 74)
         {
             transform.SendMessage("UfoComboZero1");
-            float temp_xposition = 73;
             Vector3 set_x_position = transform.position;
-            set_x_position.x = temp_xposition;
+            set_x_position.x = 73;
             transform.position = set_x_position;
 
             m_return = true;
@@ -162,9 +159,8 @@ public class UfoMove : MonoBehaviour
         else if (transform.position.x < -74)
         {
             transform.SendMessage("UfoComboZero1");
-            float temp_xposition = -73;
             Vector3 set_x_position = transform.position;
-            set_x_position.x = temp_xposition;
+            set_x_position.x = -73;
             transform.position = set_x_position;
 
             m_return = true;
