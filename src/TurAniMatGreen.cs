@@ -77,9 +77,9 @@ public class TurAniMatGreen : MonoBehaviour
 
 
                     // Snaps x to exactly 0 because a frame's step can overshoot the centre.
-                    Vector3 set_x_poisition = transform.position;
-                    set_x_poisition.x = 0;
-                    transform.position = set_x_poisition;
+                    Vector3 set_x_position = transform.position;
+                    set_x_position.x = 0;
+                    transform.position = set_x_position;
                 }
             }
 
@@ -102,9 +102,9 @@ public class TurAniMatGreen : MonoBehaviour
                     m_TurmoveSpeed = 0;
                     isLeftRight = true;
 
-                    Vector3 set_x_poisition = transform.position;
-                    set_x_poisition.x = 0;
-                    transform.position = set_x_poisition;
+                    Vector3 set_x_position = transform.position;
+                    set_x_position.x = 0;
+                    transform.position = set_x_position;
                 }
             }
 

@@ -99,9 +99,9 @@ public class UfoMove : MonoBehaviour
             // m_stop keeps the centre snap from firing again after the pause.
             if(transform.position.x <= 0 && m_stop == false)
             {
-                Vector3 set_x_poisition = transform.position;
-                set_x_poisition.x = 0;
-                transform.position = set_x_poisition;
+                Vector3 set_x_position = transform.position;
+                set_x_position.x = 0;
+                transform.position = set_x_position;
 
                 m_zoreMove = true;
             }
@@ -113,9 +113,9 @@ public class UfoMove : MonoBehaviour
 
             if(transform.position.x >= 0 && m_stop == false)
             {
-				Vector3 set_x_poisition = transform.position;
-                set_x_poisition.x = 0;
-                transform.position = set_x_poisition;
+				Vector3 set_x_position = transform.position;
+                set_x_position.x = 0;
+                transform.position = set_x_position;
 
                 m_zoreMove = true;
             }
