@@ -63,67 +63,67 @@ public class UfoCreating : MonoBehaviour {
         // to 80 split 0-79 evenly into four cases, one or two objects. From 81, 0-119 gives six
         // cases, one to three objects.
         if (currentScene < 71) {
-            int pulsma = Random.Range(0, 100);
+            int pick = Random.Range(0, 100);
 
-            if (pulsma > 50) {
-                UfoFristCreating(-1);
+            if (pick > 50) {
+                UfoFirstCreating(-1);
             } else {
-                UfoFristCreating(1);
+                UfoFirstCreating(1);
             }
         } else if (currentScene >= 71 && currentScene <= 80) {
-            int pulsma = Random.Range(0, 80);
+            int pick = Random.Range(0, 80);
 
-            if (pulsma < 20) {
-                UfoFristCreating(-1);
-            } else if (pulsma < 40) {
-                UfoFristCreating(1);
-            } else if (pulsma < 60) {
-                UfoFristCreating(-1);
+            if (pick < 20) {
+                UfoFirstCreating(-1);
+            } else if (pick < 40) {
+                UfoFirstCreating(1);
+            } else if (pick < 60) {
+                UfoFirstCreating(-1);
                 UfoSecondCreating(-1);
-            } else if (pulsma < 80) {
-                UfoFristCreating(1);
+            } else if (pick < 80) {
+                UfoFirstCreating(1);
                 UfoSecondCreating(1);
             }
         } else if (currentScene >= 81) {
-            int pulsma = Random.Range(0, 120);
+            int pick = Random.Range(0, 120);
 
-            if (pulsma < 20) {
-                UfoFristCreating(-1);
-            } else if (pulsma < 40) {
-                UfoFristCreating(1);
-            } else if (pulsma < 60) {
-                UfoFristCreating(-1);
+            if (pick < 20) {
+                UfoFirstCreating(-1);
+            } else if (pick < 40) {
+                UfoFirstCreating(1);
+            } else if (pick < 60) {
+                UfoFirstCreating(-1);
                 UfoSecondCreating(-1);
-            } else if (pulsma < 80) {
-                UfoFristCreating(1);
+            } else if (pick < 80) {
+                UfoFirstCreating(1);
                 UfoSecondCreating(1);
-            } else if (pulsma < 100) {
-                UfoFristCreating(-1);
+            } else if (pick < 100) {
+                UfoFirstCreating(-1);
                 UfoSecondCreating(-1);
-                UfoTherdCreating(-1);
-            } else if (pulsma < 120) {
-                UfoFristCreating(1);
+                UfoThirdCreating(-1);
+            } else if (pick < 120) {
+                UfoFirstCreating(1);
                 UfoSecondCreating(1);
-                UfoTherdCreating(1);
+                UfoThirdCreating(1);
             }
         }
     }
 
-    void UfoFristCreating(int pulsma) {
+    void UfoFirstCreating(int side) {
         // The sign picks the side, for example -1 gives x = -43. Further objects spawn at 58 and
         // 73, farther out on the same side.
-        GameObject clone = (GameObject)Instantiate(m_UfoGameObject, new Vector3(43f * pulsma, 4.9f, -14f), m_UfoGameObject.transform.rotation);
+        GameObject clone = (GameObject)Instantiate(m_UfoGameObject, new Vector3(43f * side, 4.9f, -14f), m_UfoGameObject.transform.rotation);
 
         clone.transform.parent = this.transform;
     }
 
-    void UfoSecondCreating(int pulsma) {
-        GameObject clone = (GameObject)Instantiate(m_UfoGameObject, new Vector3(58f * pulsma, 4.9f, -14f), m_UfoGameObject.transform.rotation);
+    void UfoSecondCreating(int side) {
+        GameObject clone = (GameObject)Instantiate(m_UfoGameObject, new Vector3(58f * side, 4.9f, -14f), m_UfoGameObject.transform.rotation);
         clone.transform.parent = this.transform;
     }
 
-    void UfoTherdCreating(int pulsma) {
-        GameObject clone = (GameObject)Instantiate(m_UfoGameObject, new Vector3(73f * pulsma, 4.9f, -14f), m_UfoGameObject.transform.rotation);
+    void UfoThirdCreating(int side) {
+        GameObject clone = (GameObject)Instantiate(m_UfoGameObject, new Vector3(73f * side, 4.9f, -14f), m_UfoGameObject.transform.rotation);
         clone.transform.parent = this.transform;
     }
 }
