@@ -33,7 +33,7 @@ public class StartScripts : MonoBehaviour {
     void Next2() {
         TimeGUI timegui = (TimeGUI)FindObjectOfType(typeof(TimeGUI));
         gm.Gametouch = true;
-        timegui.TimeBarFristStart();
+        timegui.TimeBarFirstStart();
         Destroy(gameObject);
     }
 }

@@ -10,7 +10,7 @@ public class TimeGUI : MonoBehaviour {
     float gameTime;
     GameMa gm;
     public float namTime;
-    bool timecouting;
+    bool timecounting;
     public GameObject gameOverSystem;
     public GameObject GuiLevel;
     public GameObject[] CountDown;
@@ -34,7 +34,7 @@ public class TimeGUI : MonoBehaviour {
 
     void Start() {
         startgame = false;
-        timecouting = false;
+        timecounting = false;
         gameTime = 0;
         if (gm == null) {
             gm = (GameMa)FindObjectOfType(typeof(GameMa));
@@ -51,38 +51,38 @@ public class TimeGUI : MonoBehaviour {
                 namTime = 0;
             }
           
-            // timecouting alternates between cues so each of 3, 2 and 1 fires once in its
+            // timecounting alternates between cues so each of 3, 2 and 1 fires once in its
             // one-second window instead of every frame.
-            if (timecouting == false && namTime <= 3 && namTime > 2)
+            if (timecounting == false && namTime <= 3 && namTime > 2)
             {
-                GameObject aa = (GameObject)Instantiate(CountDown[3]);
-                iTween.ScaleTo(aa.gameObject, iTween.Hash("x", -0.11f, "y", 0.13f, "time", 1f));
+                GameObject sign = (GameObject)Instantiate(CountDown[3]);
+                iTween.ScaleTo(sign.gameObject, iTween.Hash("x", -0.11f, "y", 0.13f, "time", 1f));
                 TimeAudioPlay(m_oneTwoThree[3], 1.3f);
-                Destroy(aa, 1f);
-                timecouting = true;
+                Destroy(sign, 1f);
+                timecounting = true;
             }
-            else if (timecouting == true && namTime <= 2 && namTime > 1)
+            else if (timecounting == true && namTime <= 2 && namTime > 1)
             {
-                GameObject aa = (GameObject)Instantiate(CountDown[2]);
-                iTween.ScaleTo(aa.gameObject, iTween.Hash("x", -0.12f, "y", 0.13f, "time", 1f));
+                GameObject sign = (GameObject)Instantiate(CountDown[2]);
+                iTween.ScaleTo(sign.gameObject, iTween.Hash("x", -0.12f, "y", 0.13f, "time", 1f));
                 TimeAudioPlay(m_oneTwoThree[2], 1.3f);
-                Destroy(aa, 1f);
-                timecouting = false;
+                Destroy(sign, 1f);
+                timecounting = false;
             }
-            else if (timecouting == false && namTime <= 1 && namTime > 0)
+            else if (timecounting == false && namTime <= 1 && namTime > 0)
             {
-                GameObject aa = (GameObject)Instantiate(CountDown[1]);
-                iTween.ScaleTo(aa.gameObject, iTween.Hash("x", -0.11f, "y", 0.13f, "time", 1f));
+                GameObject sign = (GameObject)Instantiate(CountDown[1]);
+                iTween.ScaleTo(sign.gameObject, iTween.Hash("x", -0.11f, "y", 0.13f, "time", 1f));
                 TimeAudioPlay(m_oneTwoThree[1], 1.3f);
-                Destroy(aa, 0.9f);
-                timecouting = true;
+                Destroy(sign, 0.9f);
+                timecounting = true;
             }
-            else if (timecouting == true && namTime == 0)
+            else if (timecounting == true && namTime == 0)
             {
-                GameObject aa = (GameObject)Instantiate(CountDown[0]);
-                iTween.MoveTo(aa.gameObject, iTween.Hash("x", 0, "y", 0, "time", 1f));
+                GameObject sign = (GameObject)Instantiate(CountDown[0]);
+                iTween.MoveTo(sign.gameObject, iTween.Hash("x", 0, "y", 0, "time", 1f));
                 TimeAudioPlay(m_oneTwoThree[0], 1.2f);
-                timecouting = false;
+                timecounting = false;
 
             }
 
@@ -106,23 +106,23 @@ public class TimeGUI : MonoBehaviour {
     /// The bar scales to zero over Gametime seconds and calls Over on completion, so the bar, not
     /// namTime, ends the round.
     /// </summary>
-    public void TimeBarFristStart() {
+    public void TimeBarFirstStart() {
         startgame = true;
         iTween.ScaleTo(TimeBar.gameObject, iTween.Hash("x", 0, "easeType", iTween.EaseType.linear, "Time", gm.Gametime, "oncomplete", "Over"));    
     }
 
     /// <summary>
-    /// Pauses and resumes by toggling the iTween component added by TimeBarFristStart; calling
+    /// Pauses and resumes by toggling the iTween component added by TimeBarFirstStart; calling
     /// these first finds no component.
     /// </summary>
     public void TimeBarStart() {
-        iTween a = TimeBar.GetComponent<iTween>();
-        a.isRunning = true;
+        iTween tween = TimeBar.GetComponent<iTween>();
+        tween.isRunning = true;
         startgame = true;
     }
     public void TimeBarStop() {
-        iTween a = TimeBar.GetComponent<iTween>();
-        a.isRunning = false;
+        iTween tween = TimeBar.GetComponent<iTween>();
+        tween.isRunning = false;
         startgame = false;
     }
 

@@ -33,7 +33,7 @@ public class RoundTests : SceneTest
         TimeGUI timegui = bar.AddComponent<TimeGUI>();
         timegui.TimeBar = bar;
         Host.Step(Frame);
-        timegui.TimeBarFristStart();
+        timegui.TimeBarFirstStart();
         Run(2f);
         float clock = timegui.namTime, scale = bar.transform.localScale.x;
         Assert.True(clock < 20f && scale < 1f);
