@@ -9,7 +9,7 @@ public class TurtleRspawn : MonoBehaviour {
     public Transform respawnPositionRight;
     public float m_respawnTime;
     GameMa gm;
-    int m_scean;
+    int m_scene;
     public Vector3 ganke;
 
     public static bool m_isGameOver;
@@ -23,7 +23,7 @@ public class TurtleRspawn : MonoBehaviour {
         m_isGameOver = false; 
 
         gm = (GameMa)FindObjectOfType(typeof(GameMa));
-        m_scean = gm.CurrentScene;
+        m_scene = gm.CurrentScene;
     }
 
 	void Update () {
@@ -42,41 +42,41 @@ public class TurtleRspawn : MonoBehaviour {
         if (m_respawnTime == 0)
         {
             // Stages below 16 spawn nothing; 66-99 reuse the 36-60 pattern set.
-            if (m_scean >= 16 && m_scean <= 25)
+            if (m_scene >= 16 && m_scene <= 25)
             {
                 Level1625();
             }
-            else if (m_scean >= 26 && m_scean <= 30)
+            else if (m_scene >= 26 && m_scene <= 30)
             {              
                 Level2630();
             }
-            else if (m_scean >= 31 && m_scean <= 35)
+            else if (m_scene >= 31 && m_scene <= 35)
             {
                 Level3135();
             }
-            else if (m_scean >= 36 && m_scean <= 60)
+            else if (m_scene >= 36 && m_scene <= 60)
             {
                 Level3660();
             }
-            else if (m_scean >= 61 && m_scean <= 65)
+            else if (m_scene >= 61 && m_scene <= 65)
             {
                 Level6165();
             }
-            else if (m_scean >= 66 && m_scean <= 75)
+            else if (m_scene >= 66 && m_scene <= 75)
             {
                 Level3660();
             }
-            else if (m_scean >= 76 && m_scean <= 99)
+            else if (m_scene >= 76 && m_scene <= 99)
             {
                 Level3660();
             }
 
             // From stage 90 the wait doubles, offsetting the larger box counts.
-            if (m_scean < 90f)
+            if (m_scene < 90f)
             {
                 m_respawnTime = 7;
             }
-            else if (m_scean >= 90f && m_scean <= 99f)
+            else if (m_scene >= 90f && m_scene <= 99f)
             {
                 m_respawnTime = 14;
             }
@@ -144,12 +144,12 @@ public class TurtleRspawn : MonoBehaviour {
         m_sprite.transform.position = new Vector3(respawnPositionRight.position.x, respawnPositionRight.position.y + 15, myTransform.position.z + 0.002f) + ganke;
     }
 
-    void Fore()
+    void Four()
     {
         GameObject m_sprite = (Instantiate(m_TurtleGameObject[Random.Range(0, m_TurtleGameObject.Length)])) as GameObject;
         m_sprite.transform.position = new Vector3(myTransform.position.x, myTransform.position.y + 22, myTransform.position.z + 0.003f) + ganke;
     }
-    void RightFore()
+    void RightFour()
     {
         GameObject m_sprite = (Instantiate(m_TurtleGameObject[Random.Range(0, m_TurtleGameObject.Length)])) as GameObject;
         m_sprite.transform.position = new Vector3(respawnPositionRight.position.x, respawnPositionRight.position.y + 22, myTransform.position.z + 0.003f) + ganke;
@@ -262,13 +262,13 @@ public class TurtleRspawn : MonoBehaviour {
                 One();
                 Two();
                 Three();
-                Fore();
+                Four();
                 break;
             case 7:
                 RightOne();
                 RightTwo();
                 RightThree();
-                RightFore();
+                RightFour();
                 break;
         }
     }
