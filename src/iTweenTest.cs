@@ -9,7 +9,7 @@ public class iTweenTest : MonoBehaviour {
 	}
 
     /// <summary>
-    /// No code here calls this method. Per the overview, an animation triggers it.
+    /// No code here calls this method; an animation event triggers it.
     /// </summary>
     void Movesound() {
         ss.HitSound();
