@@ -18,17 +18,17 @@ public class CoinClick : MonoBehaviour {
 	// Update is called once per frame
 	void Update ()
 	{
-		Vector3 downJemPos = transform.position;
+		Vector3 downCoinPos = transform.position;
 		transform.Rotate(Vector3.back * Time.deltaTime * rotateSpeed);
-		downJemPos= transform.position;
-		downJemPos.x += downSpeed *Time.deltaTime;
+		downCoinPos= transform.position;
+		downCoinPos.x += downSpeed *Time.deltaTime;
 		tempTime += Time.deltaTime;
-		if(downJemPos.y < -20)
+		if(downCoinPos.y < -20)
 		{
 			GameMa.comboNumber = 0;
 			Destroy(gameObject);
 		}
-		transform.position = downJemPos;
+		transform.position = downCoinPos;
 		
 		if(destroyTime <= tempTime)
 		{

@@ -36,11 +36,11 @@ public class UfoComboZero : MonoBehaviour {
 
         if (m_Timeclu == 0) {
             m_return = true;
-            int re = Random.Range(0, 100);
+            int pick = Random.Range(0, 100);
             
             // 70% of the time ReStart is sent to this object; otherwise a new UFO is created and
             // this one destroyed.
-            if (re < 70)
+            if (pick < 70)
             {
                 transform.SendMessage("ReStart");
             }
